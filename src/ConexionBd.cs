@@ -18,6 +18,7 @@ namespace Dalrazo.Rf.CambioUbicacion {
         static ConexionBd() {
             // Runs once, when the class is first used; with no drivers registered it only writes a
             // trace line.
+            controladores.Add("Oracle.ManagedDataAccess", ConexionOracleManagedDataAccess.Conectar);
             if (!controladores.Any())
                 Trace.WriteLine("No hay controladores disponibles para conectar con la base de datos.");
             else

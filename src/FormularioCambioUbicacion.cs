@@ -440,15 +440,14 @@ namespace Dalrazo.Rf.CambioUbicacion
 		}
 
 		/// <summary>
-		/// This counts rows, not distinct codes. One location holding two lots returns two rows,
-		/// ["A", "A"], so Length is 2 and nothing is proposed.
+		/// This counts distinct location codes, so one location holding two lots is still proposed.
 		/// </summary>
 		private Ubicacion ProponerUbicacionUnica(IContexto p_contexto, Articulo p_articulo, Almacen p_almacen)
 		{
 			if (p_articulo == null || p_almacen == null)
 				return null;
 
-			string[] ubicaciones = p_contexto.Cs_accspy_pkg.DAME_GALOTES(empresa.Grupo.Codigo, p_almacen.Codigo, p_articulo.Codigo, null, null).Select(p_registro => p_registro.GAUBIC_COD).ToArray();
+			string[] ubicaciones = p_contexto.Cs_accspy_pkg.DAME_GALOTES(empresa.Grupo.Codigo, p_almacen.Codigo, p_articulo.Codigo, null, null).Select(p_registro => p_registro.GAUBIC_COD).Distinct().ToArray();
 
 			if (ubicaciones.Length == 1)
 				return Ubicacion.Crear(ubicaciones[0]);
@@ -968,7 +967,7 @@ namespace Dalrazo.Rf.CambioUbicacion
 			// and any other value continues without asking.
 			if (articulo.TieneControlUbicaciones)
 			{
-				bool v_permiso_snp = conector.Ejecutar(p_contexto => p_contexto.Gaubic_pkg.EXISTE_SN(empresa.Grupo.Codigo, almacenDestino.COD, v_ubicacionDestino.Codigo) == "S");
+				bool v_permiso_snp = conector.Ejecutar(p_contexto => p_contexto.Gaubic_pkg.EXISTE_SN(empresa.Grupo.Codigo, almacenDestino.Codigo, v_ubicacionDestino.Codigo) == "S");
 				if (!v_permiso_snp)
 				{
 					if (paramGS0990_GAUBIC_PERMITIR_SNP == "N")
@@ -1086,7 +1085,7 @@ namespace Dalrazo.Rf.CambioUbicacion
 			{
 				e.Cancel = true;
 
-				MostrarError("En la validación de la ubicación origen", ex);
+				MostrarError("En la validación de la cantidad en la segunda unidad", ex);
 			}
 		}
 
