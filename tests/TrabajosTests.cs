@@ -58,6 +58,7 @@ namespace Dalrazo.Rf.CambioUbicacion.Tests {
             using (Terminal v_terminal = new Terminal()) {
                 v_terminal.Ejecutar(new[] { "C" }, f => {
                     Assert.False(Control<Panel>(f, "panelUbicacionOrigen").Visible);
+                    Assert.Null(Campo(f, "almacenOrigen"));
                     Assert.Equal("PICK-01", ((Ubicacion)Campo(f, "ubicacionOrigen")).Codigo);
                     Teclear(f, "textoArticulo", "ART4");
                     Teclear(f, "textoUbicacionDestino", "B-02-01");
@@ -192,7 +193,7 @@ namespace Dalrazo.Rf.CambioUbicacion.Tests {
                     Teclear(f, "textoUbicacionDestino", "Z-99");
                     Teclear(f, "textoCantidad", "1");
                     Dialogos(Control<Button>(f, "botonTipoMovimiento").PerformClick, Fila(0));
-                    Assert.Equal(1, Dialogos(Control<Button>(f, "botonGuardar").PerformClick, Boton(2)).Count);
+                    Assert.Single(Dialogos(Control<Button>(f, "botonGuardar").PerformClick, Boton(2)));
                     Assert.Null(v_terminal.Existencias("01", "ART4", "Z-99", "*"));
                     Dialogos(Control<Button>(f, "botonGuardar").PerformClick, Boton(1));
                 });

@@ -3,7 +3,6 @@
 namespace Dalrazo.Rf {
     using Dalrazo.Datos;
     using Dalrazo.Datos.Entidades;
-    using Dalrazo.Rf.Lov;
     using Dalrazo.Windows.Forms;
     using System.Data;
     using System.Linq;
@@ -44,13 +43,7 @@ namespace Dalrazo.Rf {
             if (p_articulos.Length == 1)
                 p_articulo = p_articulos[0];
             else
-                p_articulo = UtilidadesListaDeValores.Mostrar(
-                    UtilidadesListaDeValores.Columna(
-                        UtilidadesListaDeValores.Columna(
-                            UtilidadesListaDeValores.ListaDeValores(p_articulos),
-                            x => x.Selector(p_opcion => p_opcion.Codigo).Titulo("Código").Estilo(EstiloColumna.Codigo)),
-                        x => x.Selector(p_opcion => p_opcion.Descripcion).Titulo("Descripción")),
-                    null);
+                p_articulo = ListaCodigos.Elegir(p_articulos, "Código", p_opcion => p_opcion.Codigo, p_opcion => p_opcion.Descripcion);
             return p_articulo != null;
         }
     }

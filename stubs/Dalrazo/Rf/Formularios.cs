@@ -14,7 +14,6 @@ namespace Dalrazo.Rf.Objetos {
 }
 
 namespace Dalrazo.Rf {
-    using Dalrazo.Datos;
     using Dalrazo.Datos.Entidades;
     using Dalrazo.Rf.Lov;
     using Dalrazo.Windows.Forms;
@@ -71,13 +70,7 @@ namespace Dalrazo.Rf {
     public static class FormularioTiposMovimiento {
         
         public static DialogResult Abrir(TipoMovimiento[] p_tipos, out TipoMovimiento p_tipo) {
-            p_tipo = UtilidadesListaDeValores.Mostrar(
-                UtilidadesListaDeValores.Columna(
-                    UtilidadesListaDeValores.Columna(
-                        UtilidadesListaDeValores.ListaDeValores(p_tipos),
-                        x => x.Selector(p_opcion => p_opcion.Codigo).Titulo("Tipo").Estilo(EstiloColumna.Codigo)),
-                    x => x.Selector(p_opcion => p_opcion.Descripcion).Titulo("Descripción")),
-                null);
+            p_tipo = ListaCodigos.Elegir(p_tipos, "Tipo", p_opcion => p_opcion.Codigo, p_opcion => p_opcion.Descripcion);
             return p_tipo == null ? DialogResult.Cancel : DialogResult.OK;
         }
     }
@@ -85,14 +78,24 @@ namespace Dalrazo.Rf {
     public static class FormularioAlmacenes {
         
         public static DialogResult Abrir(Almacen[] p_almacenes, out Almacen p_almacen) {
-            p_almacen = UtilidadesListaDeValores.Mostrar(
+            p_almacen = ListaCodigos.Elegir(p_almacenes, "Almacén", p_opcion => p_opcion.Codigo, p_opcion => p_opcion.Descripcion);
+            return p_almacen == null ? DialogResult.Cancel : DialogResult.OK;
+        }
+    }
+    
+    /// <summary>
+    /// The list of code and description that the screens open to choose one item.
+    /// </summary>
+    internal static class ListaCodigos {
+        
+        public static T Elegir<T>(T[] p_elementos, string p_titulo, Func<T, object> p_codigo, Func<T, object> p_descripcion) {
+            return UtilidadesListaDeValores.Mostrar(
                 UtilidadesListaDeValores.Columna(
                     UtilidadesListaDeValores.Columna(
-                        UtilidadesListaDeValores.ListaDeValores(p_almacenes),
-                        x => x.Selector(p_opcion => p_opcion.Codigo).Titulo("Almacén").Estilo(EstiloColumna.Codigo)),
-                    x => x.Selector(p_opcion => p_opcion.Descripcion).Titulo("Descripción")),
+                        UtilidadesListaDeValores.ListaDeValores(p_elementos),
+                        x => x.Selector(p_codigo).Titulo(p_titulo).Estilo(EstiloColumna.Codigo)),
+                    x => x.Selector(p_descripcion).Titulo("Descripción")),
                 null);
-            return p_almacen == null ? DialogResult.Cancel : DialogResult.OK;
         }
     }
     
@@ -121,17 +124,14 @@ namespace Dalrazo.Rf {
     /// </summary>
     public class ProgresoTarea {
         
-        private ProgresoTarea(string p_texto) {
-            this.Texto = p_texto;
+        private ProgresoTarea() {
         }
-        
-        public string Texto { get; private set; }
         
         public static T Ejecutar<T>(string p_texto, Func<ProgresoTarea, T> p_tarea) {
             Cursor v_cursor = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
             try {
-                return p_tarea(new ProgresoTarea(p_texto));
+                return p_tarea(new ProgresoTarea());
             }
             finally {
                 Cursor.Current = v_cursor;
