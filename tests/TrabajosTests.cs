@@ -42,6 +42,7 @@ namespace Dalrazo.Rf.CambioUbicacion.Tests {
                     Teclear(f, "textoUbicacionDestino", "B-02-01");
                     Teclear(f, "textoLoteDestino", "L1");
                     Teclear(f, "textoCantidad", "3");
+                    Assert.Same(Control<Control>(f, "botonGuardar"), f.ActiveControl);
                     Dialogos(Control<Button>(f, "botonTipoMovimiento").PerformClick, Fila(0));
                     Assert.Empty(Dialogos(Control<Button>(f, "botonGuardar").PerformClick));
                     Assert.Equal("", Control<TextBox>(f, "textoArticulo").Text);

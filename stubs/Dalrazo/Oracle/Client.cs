@@ -76,6 +76,7 @@ namespace Oracle.ManagedDataAccess.Client {
             
             DataSet v_datos = new DataSet();
             v_datos.ReadXml(v_cadena.DataSource, XmlReadMode.ReadSchema);
+            v_datos.AcceptChanges();
             bool v_valido = v_datos.Tables["USUARIOS"].Rows.Cast<DataRow>().Any(p_fila =>
                 string.Equals((string)p_fila["USUARIO"], v_cadena.UserID, StringComparison.OrdinalIgnoreCase)
                 && (string)p_fila["PASSWORD"] == v_cadena.Password);
