@@ -16,8 +16,8 @@ namespace Dalrazo.Rf.CambioUbicacion {
         private static Dictionary<string, Func<string, string, string, Action<string>, IDbConnection>> controladores = new Dictionary<string, Func<string, string, string, Action<string>, IDbConnection>>(StringComparer.OrdinalIgnoreCase);
         
         static ConexionBd() {
-            // Runs once, when the class is first used; with no drivers registered it only writes a
-            // trace line.
+            // Runs once, when the class is first used: registers the drivers and writes the available
+            // ones to the trace.
             controladores.Add("Oracle.ManagedDataAccess", ConexionOracleManagedDataAccess.Conectar);
             if (!controladores.Any())
                 Trace.WriteLine("No hay controladores disponibles para conectar con la base de datos.");
