@@ -883,7 +883,7 @@ namespace Dalrazo.Rf.CambioUbicacion
 				else
 					v_ubicacion = Ubicacion.Asterisco;
 
-				if (!string.IsNullOrEmpty(textoUbicacionOrigen.Text) && articulo != null && almacenOrigen != null)
+				if (articulo != null && almacenOrigen != null)
 					conector.Ejecutar(p_contexto => SeleccionarUbicacionOrigen(p_contexto, articulo, almacenOrigen, v_ubicacion));
 			}
 			catch (Exception ex)
@@ -1021,9 +1021,11 @@ namespace Dalrazo.Rf.CambioUbicacion
 			AlmacenOrigen = null;
 			
 			if (!picking) ubicacionOrigen	  = null;
+			loteOrigen	  = null;
 
 			AlmacenDestino  = null;
 			ubicacionDestino	  = null;
+			loteDestino	  = null;
 
 			cantidad		= 0;
 			cantidad2		= null;

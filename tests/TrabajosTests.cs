@@ -47,9 +47,17 @@ namespace Dalrazo.Rf.CambioUbicacion.Tests {
                     Assert.Empty(Dialogos(Control<Button>(f, "botonGuardar").PerformClick));
                     Assert.Equal("", Control<TextBox>(f, "textoArticulo").Text);
                     Assert.Null(Campo(f, "ubicacionOrigen"));
+                    Assert.Null(Campo(f, "loteOrigen"));
+                    Assert.Null(Campo(f, "loteDestino"));
+                    Teclear(f, "textoArticulo", "ART4");
+                    Teclear(f, "textoUbicacionOrigen", "");
+                    Teclear(f, "textoUbicacionDestino", "B-02-01");
+                    Teclear(f, "textoCantidad", "1");
+                    Assert.Equal(new[] { "Existencias insuficientes en almacen origen" }, Dialogos(Control<Button>(f, "botonGuardar").PerformClick));
                 });
                 Assert.Equal(7m, v_terminal.Existencias("01", "ART1", "A-01-01", "L1"));
                 Assert.Equal(3m, v_terminal.Existencias("01", "ART1", "B-02-01", "L1"));
+                Assert.Equal(30m, v_terminal.Existencias("01", "ART4", "PICK-01", "*"));
                 Assert.Equal(new[] { "TR1", "TR1" }, v_terminal.Leer().Tables["MOVIMIENTOS"].Rows.Cast<DataRow>().Select(p_fila => (string)p_fila["GAMOVTIP_COD"]));
             }
         }
