@@ -660,7 +660,7 @@ namespace Dalrazo.Rf.CambioUbicacion
 							ubicacionDestino	  = Ubicacion.Asterisco;
 						}
 
-						Almacen v_almacen = proponerAlmacenOrigen(p_contexto, v_articulo);
+						Almacen v_almacen = proponerAlmacenOrigen(p_contexto, v_articulo) ?? almacenOrigen;
 
 						SeleccionarAlmacenOrigen(p_contexto, v_almacen, v_articulo);
 

@@ -1,4 +1,5 @@
 namespace Dalrazo.Rf.CambioUbicacion.Tests {
+    using Dalrazo.Datos.Entidades;
     using System;
     using System.IO;
     using System.Windows.Forms;
@@ -110,13 +111,13 @@ namespace Dalrazo.Rf.CambioUbicacion.Tests {
         }
         
         [Fact]
-        public void Propuestas_SinAlmacenNoSeProponeUbicacion() {
+        public void Propuestas_SinAlmacenPropuestoQuedaElDeLaPistola() {
             using (Terminal v_terminal = new Terminal().Parametro("PDA_GAALMNOM_ORI_CAMBIO_UBIC", "N")) {
                 v_terminal.Ejecutar(null, f => {
                     Assert.NotNull(Campo(f, "almacenOrigen"));
                     Teclear(f, "textoArticulo", "ART1");
-                    Assert.Null(Campo(f, "almacenOrigen"));
-                    Assert.Equal("", Control<TextBox>(f, "textoUbicacionOrigen").Text);
+                    Assert.Equal("01", ((Almacen)Campo(f, "almacenOrigen")).Codigo);
+                    Assert.Equal("A-01-01", Control<TextBox>(f, "textoUbicacionOrigen").Text);
                 });
             }
         }
