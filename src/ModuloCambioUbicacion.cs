@@ -45,30 +45,30 @@ namespace Dalrazo.Rf.CambioUbicacion {
                     opcion = Opcion.Salidas;
 			}
 
-            AccionOpcion ejecutarReubicacionArticulo;
+            AccionOpcion accion;
             // Every option maps to an action, so the delegate is always assigned before the form
             // is built.
             switch (opcion)
             {
                 case Opcion.CambioUbicacion:
                 case Opcion.Reubicacion:
-                    ejecutarReubicacionArticulo = this.EjecutarCambioUbicacion;
+                    accion = this.EjecutarCambioUbicacion;
                     break;
                 case Opcion.Entradas:
-                    ejecutarReubicacionArticulo = this.EjecutarEntradaAlmacen;
+                    accion = this.EjecutarEntradaAlmacen;
                     break;
                 case Opcion.Salidas:
-                    ejecutarReubicacionArticulo = this.EjecutarSalidaAlmacen;
+                    accion = this.EjecutarSalidaAlmacen;
                     break;
                 default:
-                    ejecutarReubicacionArticulo = this.EjecutarCambioUbicacion;
+                    accion = this.EjecutarCambioUbicacion;
                     break;
             }
 
-            // Salidas is the only option that hides the origin warehouse field on the form.
-            bool almacenOrigenVisible = opcion != Opcion.Salidas;
+            // Salidas is the only option that does not show the quantity in the second unit.
+            bool mostrarSegundaUnidad = opcion != Opcion.Salidas;
 
-            using (FormularioCambioUbicacion form = new FormularioCambioUbicacion(p_conector, p_nombre, p_icono, p_empresa, ubicacionInicial, almacenOrigenVisible, opcion, ejecutarReubicacionArticulo))
+            using (FormularioCambioUbicacion form = new FormularioCambioUbicacion(p_conector, p_nombre, p_icono, p_empresa, ubicacionInicial, mostrarSegundaUnidad, opcion, accion))
             {
 				form.ShowDialog();
 			}
