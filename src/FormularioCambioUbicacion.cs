@@ -575,9 +575,9 @@ namespace Dalrazo.Rf.CambioUbicacion
 
 							string v_gaart_cod;
 							if (v_ia01 != null)
-								v_gaart_cod = (string)(object)v_ia01.Valor;
+								v_gaart_cod = v_ia01.Valor;
                             else if (v_ia02 != null)
-								v_gaart_cod = (string)(object)v_ia02.Valor;
+								v_gaart_cod = v_ia02.Valor;
                             else
 								v_gaart_cod = null;
 
