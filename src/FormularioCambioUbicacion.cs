@@ -229,7 +229,7 @@ namespace Dalrazo.Rf.CambioUbicacion
 		/// <param name="p_icono">Icono del formulario.</param>
 		/// <param name="p_empresa">Empresa del movimiento.</param>
 		/// <param name="p_ubicacion">Ubicación del pedido en PAQUET.</param>
-		/// <param name="p_mostrarSegundaUnidad">">Mostrar cantidad en segunda unidad de medida.</param>
+		/// <param name="p_mostrarSegundaUnidad">Mostrar cantidad en segunda unidad de medida.</param>
 		public FormularioCambioUbicacion(IConector p_conector, string p_nombre, System.Drawing.Image p_icono, IEmpresa p_empresa, Ubicacion p_ubicacion, bool p_mostrarSegundaUnidad, Opcion p_opcion, AccionOpcion p_accion ) :
 			base(p_nombre, p_icono)
 		{
@@ -460,10 +460,10 @@ namespace Dalrazo.Rf.CambioUbicacion
 			if (p_articulo == null || p_almacen == null || p_ubicacion == null)
 				return null;
 
-			string[] ubicaciones = p_contexto.Cs_accspy_pkg.DAME_GALOTES(empresa.Grupo.Codigo, p_almacen.Codigo, p_articulo.Codigo, p_ubicacion.Codigo, null).Select(p_registro => p_registro.LOTE).ToArray();
+			string[] lotes = p_contexto.Cs_accspy_pkg.DAME_GALOTES(empresa.Grupo.Codigo, p_almacen.Codigo, p_articulo.Codigo, p_ubicacion.Codigo, null).Select(p_registro => p_registro.LOTE).ToArray();
 
-			if (ubicaciones.Length == 1)
-				return Lote.Crear(ubicaciones[0]);
+			if (lotes.Length == 1)
+				return Lote.Crear(lotes[0]);
 
 			return null;
 		}
@@ -866,10 +866,10 @@ namespace Dalrazo.Rf.CambioUbicacion
 			}
 		}
 
-		private void SeleccionarUbicacionDestino(IContexto p_contexto, Almacen p_almacen, Articulo p_articulo, Ubicacion v_ubicacion)
+		private void SeleccionarUbicacionDestino(IContexto p_contexto, Almacen p_almacen, Articulo p_articulo, Ubicacion p_ubicacion)
 		{
-			ubicacionDestino	  = v_ubicacion;
-			textoUbicacionDestino.Text = v_ubicacion == null ? "" : v_ubicacion.Codigo;
+			ubicacionDestino	  = p_ubicacion;
+			textoUbicacionDestino.Text = p_ubicacion == null ? "" : p_ubicacion.Codigo;
 		}
 
         private void textoUbicacionOrigen_Validated(object sender, EventArgs e)
@@ -967,8 +967,8 @@ namespace Dalrazo.Rf.CambioUbicacion
 			// and any other value continues without asking.
 			if (articulo.TieneControlUbicaciones)
 			{
-				bool v_permiso_snp = conector.Ejecutar(p_contexto => p_contexto.Gaubic_pkg.EXISTE_SN(empresa.Grupo.Codigo, almacenDestino.Codigo, v_ubicacionDestino.Codigo) == "S");
-				if (!v_permiso_snp)
+				bool v_existeUbicacion = conector.Ejecutar(p_contexto => p_contexto.Gaubic_pkg.EXISTE_SN(empresa.Grupo.Codigo, almacenDestino.Codigo, v_ubicacionDestino.Codigo) == "S");
+				if (!v_existeUbicacion)
 				{
 					if (paramGS0990_GAUBIC_PERMITIR_SNP == "N")
 					{
@@ -1053,15 +1053,15 @@ namespace Dalrazo.Rf.CambioUbicacion
 		{
 			textoCantidad.Text = LimpiaCantidad(textoCantidad.Text);
 
-			Cantidad v_unidad;
-			bool v_valido = Cantidad.TryParse(textoCantidad.Text, out v_unidad);
+			Cantidad v_cantidad;
+			bool v_valido = Cantidad.TryParse(textoCantidad.Text, out v_cantidad);
 
 			e.Cancel = !v_valido;
 		}
 
-		protected virtual string LimpiaCantidad(string p_c_unix)
+		protected virtual string LimpiaCantidad(string p_cantidad)
 		{
-			return p_c_unix;
+			return p_cantidad;
         }
 
         /// <summary>
@@ -1208,12 +1208,12 @@ namespace Dalrazo.Rf.CambioUbicacion
 					UtilidadesListaDeValores.Columna(
 						UtilidadesListaDeValores.ListaDeValores(v_lotes),
 						x =>
-							x.Selector(p_tipo => p_tipo.LOTE)
+							x.Selector(p_registro => p_registro.LOTE)
 							.Titulo("Código")
 							.Estilo(Rf.Lov.EstiloColumna.Codigo)
 					),
 					x =>
-						x.Selector(p_tipo => p_tipo.C_UNID1)
+						x.Selector(p_registro => p_registro.C_UNID1)
 						.Titulo("Cantidad")
 						.Alineacion(AlineacionColumna.Derecha)
 				),
